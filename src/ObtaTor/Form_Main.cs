@@ -721,7 +721,7 @@ namespace ObtaTor
 
             if (SW_Log != null)
             {
-                if (SW_Log.BaseStream == null)
+                if (SW_Log.BaseStream != null)
                     SW_Log.Close();
             }
             SW_Log = new StreamWriter(textBox_LogDirectory.Text);
@@ -765,8 +765,8 @@ namespace ObtaTor
                 button_Stop.Enabled = false;
                 button_Resume.Enabled = false;
 
-                UpdateLogText("Saving log to: " + textBox_LogDirectory.Text);
                 textBox_LogDirectory.Text = saveFileDialog_Log.FileName;
+                UpdateLogText("Saving log to: " + textBox_LogDirectory.Text);
             }
         }
 

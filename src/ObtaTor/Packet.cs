@@ -22,9 +22,9 @@ namespace ObtaTor
             // packet is 1 and the 256th is 0.
             PacketCounter++;
             PacketNumber = PacketCounter;
-            // The number and its inverse always sum to 256 modulo 256, e.g. number 3 gives 253,
-            // number 0 gives 0.
-            PacketInverse = (byte)(256 - PacketCounter);
+            // The number and its inverse always sum to 255, e.g. number 3 gives 252, number 0
+            // gives 255.
+            PacketInverse = (byte)(255 - PacketCounter);
             data = datachunk;
             CalcCheckSum();
         }
