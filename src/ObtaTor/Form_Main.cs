@@ -437,8 +437,8 @@ namespace ObtaTor
             {
                 UpdateLogText("Stopped Logging.");
                 LogSave();
+                _Logging = LogStatus.Stopped;
             }
-            _Logging = LogStatus.Stopped;
         }
 
         public void OpenSerial(string portname) 
