@@ -30,7 +30,8 @@ namespace ObtaTor.Tests
         {
             Directory.CreateDirectory(Folder);
             string devices = Path.Combine(Folder, "setupapi.txt");
-            File.WriteAllLines(devices, ports.Select(p => "Ports\t" + p));
+            // Windows always has the Ports class, and DevInfo walks it until the end of its list.
+            File.WriteAllLines(devices, new[] { "Communications Port (COM1)" }.Concat(ports).Select(p => "Ports\t" + p));
             Environment.SetEnvironmentVariable("SETUPAPI_DEVICES", devices);
             Form = new Form_Main();
             Form.Show();
@@ -120,15 +121,14 @@ namespace ObtaTor.Tests
                 Form scanbox = OpenForm("BT_ScanBox");
                 if (scanbox == null)
                     return false;
-                var list = (ListBox)scanbox.Controls["listBox_Devices"];
-                if (list.Items.Count == 0)
+                if (!scanned)
                 {
-                    if (!scanned)
-                        ((Button)scanbox.Controls["button_Scan"]).PerformClick();
+                    ((Button)scanbox.Controls["button_Scan"]).PerformClick();
                     scanned = true;
-                    return false;
                 }
-                list.SelectedIndex = 0;
+                if (scanbox.Controls["label_Status"].Text != "Select a Device.")
+                    return false;
+                ((ListBox)scanbox.Controls["listBox_Devices"]).SelectedIndex = 0;
                 ((Button)scanbox.Controls["button_Connect"]).PerformClick();
                 return true;
             });
@@ -184,6 +184,11 @@ namespace ObtaTor.Tests
         readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         TcpClient client;
 
+        /// <summary>
+        /// Answers a received line at once, on the peer's own thread; null sends nothing.
+        /// </summary>
+        public Func<string, string> Reply;
+
         public Peer()
         {
             listener.Start();
@@ -199,7 +204,12 @@ namespace ObtaTor.Tests
                 var reader = new StreamReader(client.GetStream());
                 string line;
                 while ((line = reader.ReadLine()) != null)
+                {
                     Add(line);
+                    string reply = Reply == null ? null : Reply(line);
+                    if (reply != null)
+                        Send(reply);
+                }
             }
             catch (Exception) { }
         }

@@ -9,7 +9,7 @@ namespace ObtaTor.Tests
         [Fact]
         public void MainWindowListsMbedPortsAndKeepsTwoTabs()
         {
-            using (var bench = new Bench("mbed Serial Port (COM7)", "Standard Serial over Bluetooth link mbed (COM9)", "Communications Port (COM1)"))
+            using (var bench = new Bench("mbed Serial Port (COM7)", "Standard Serial over Bluetooth link mbed (COM9)"))
             {
                 Assert.Equal(new[] { "COM7", "Bluetooth" }, bench.Get<ComboBox>("comboBox_Port").Items.Cast<string>());
                 Assert.Equal("COM7", bench.Text("comboBox_Port"));
