@@ -8,7 +8,9 @@
 set -u
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
 . "$ROOT/stubs/env.sh" || exit 1
-dotnet build "$ROOT/ObtaTor.slnx" -v q -nologo || exit 1
+for project in src/ObtaTor/ObtaTor.csproj stubs/Controller/Controller.csproj; do
+    dotnet build "$ROOT/$project" -v q -nologo || exit 1
+done
 export SETUPAPI_DEVICES="$ROOT/stubs/setupapi/devices.txt"
 export BLUETOOTH_DEVICES="$ROOT/stubs/InTheHand.Net.Personal/devices.txt"
 PORT="$(awk '{ print $2; exit }' "$BLUETOOTH_DEVICES")"

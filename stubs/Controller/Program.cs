@@ -37,9 +37,9 @@ namespace Controller
 
         readonly TcpClient client;
         readonly StreamWriter writer;
-        bool closed;
+        volatile bool closed;
         int testingCount = -1;        // $TESTING lines since $TESTING,RESTART; -1 before one
-        bool testingActive;
+        volatile bool testingActive;
         DateTime lastTesting;
 
         public Session(TcpClient client)

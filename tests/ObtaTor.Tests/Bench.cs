@@ -21,7 +21,7 @@ namespace ObtaTor.Tests
     /// </summary>
     sealed class Bench : IDisposable
     {
-        static long nextAddress = 0x00126F000000 + Process.GetCurrentProcess().Id * 0x1000L;
+        static long nextAddress = 0x00126F000000;
 
         public readonly Form_Main Form;
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "obtator-" + Guid.NewGuid().ToString("N"));
