@@ -39,6 +39,8 @@ static int device_count;
    since SP_DEVINFO_DATA only arrives as a copy. */
 static struct { int used, class_index, device; } lists[MAX_LISTS];
 
+/* Each of the three libraries is its own copy of this file, so every entry point reads the device
+   file afresh rather than trusting what another copy, or an earlier file, left behind. */
 static void load(void)
 {
     const char *path = getenv("SETUPAPI_DEVICES");
