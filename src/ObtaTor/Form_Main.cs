@@ -258,6 +258,7 @@ namespace ObtaTor
             else
             {
                 UpdateLogText("Pairing Failed.");
+                button_Connect.Enabled = true;
             }
         }
 

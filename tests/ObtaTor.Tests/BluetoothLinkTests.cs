@@ -50,6 +50,7 @@ namespace ObtaTor.Tests
                 bench.ConnectBluetooth(Controller.FreePort(), "0000");
                 Bench.WaitFor(() => bench.Log.Contains("Pairing Failed."));
                 Assert.DoesNotContain("Connecting...", bench.Log);
+                Assert.True(bench.Get<Button>("button_Connect").Enabled);
             }
             using (var bench = new Bench())
             {
