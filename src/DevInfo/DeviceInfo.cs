@@ -155,6 +155,9 @@ namespace DevInfo
         [System.Runtime.InteropServices.DllImport("advapi32.dll")]
         public static extern uint RegQueryValueA(IntPtr KeyClass, uint SubKey, System.Text.StringBuilder ClassDescription, ref uint sizeB);
 
+        [System.Runtime.InteropServices.DllImport("advapi32.dll")]
+        public static extern uint RegCloseKey(IntPtr hKey);
+
         /// <summary>
         /// Passing 0 and IntPtr.Zero asks for neither the registry data type nor the required size.
         /// </summary>
@@ -216,11 +219,13 @@ namespace DevInfo
             {
                 ret = EnumerateDevices(i, "Monitors", ClassName);
                 i++; //next device
+                // -2 (no such class) and -1 (past the last device) end the walk. Any other nonzero
+                // result just moves on to the next index.
                 if (ret==-2) 
                 {
+                    break;
                 }
 
-                // -1 is the only exit. Any other nonzero result just moves on to the next index.
                 if (ret==-1) 
                 { 
                     break; // break when end device
@@ -261,6 +266,7 @@ namespace DevInfo
                 i++; //next device
                 if (ret == -2)
                 {
+                    break; // no such class
                 }
 
                 if (ret == -1)
@@ -308,6 +314,7 @@ namespace DevInfo
                 i++; //next device
                 if (ret == -2)
                 {
+                    break; // no such class
                 }
 
                 if (ret == -1)
@@ -391,7 +398,7 @@ namespace DevInfo
 				IntPtr.Zero, DIGCF_PRESENT);
 
             //Get Registry path
-            if (hDevClasses.ToInt32() == (int) INVALID_HANDLE) {
+            if (hDevClasses == INVALID_HANDLE) {
 
                 DevicePresent = false;
                 ClassName = ClassDesc;
@@ -403,8 +410,9 @@ namespace DevInfo
                 MAXIMUM_ALLOWED,
                 DIOCR_INSTALLER, IntPtr.Zero, 0);
 
-            if (m_Registerinfo.ToInt32() == (int) INVALID_HANDLE)  {
+            if (m_Registerinfo == INVALID_HANDLE)  {
 
+                SetupDiDestroyDeviceInfoList(hDevClasses);
                 DevicePresent = false;
                 ClassName = ClassDesc;
                 return (0);
@@ -419,8 +427,9 @@ namespace DevInfo
             uint res = RegQueryValueA(m_Registerinfo, SPDRP_DEVICEDESC,
                 ClassDescription, ref pcbData);
 
-            if (res != CR_SUCCESS) ClassDescription = new System.Text.StringBuilder(""); //
+            if (res != CR_SUCCESS) ClassDescription.Length = 0; //
             // the buffer contains something returned in SPDRP_DEVICEDESC
+            RegCloseKey(m_Registerinfo);
 
             SetupDiDestroyDeviceInfoList(hDevClasses);
             ClassName = ClassDesc;
@@ -489,7 +498,7 @@ namespace DevInfo
                 DIGCF_PRESENT);
 
 
-            if (hDevInfo.ToInt32() == (int) INVALID_HANDLE) {
+            if (hDevInfo == INVALID_HANDLE) {
                 if (!Success) {
                     DeviceName = new System.Text.StringBuilder("");
                     return (-3);
@@ -498,7 +507,7 @@ namespace DevInfo
 
 
             //DeviceInfoData has to report the cbSize
-            DeviceInfoData.cbSize = 28; // set manually: SizeOf(SP_DEVINFO_DATA) should be 28 but is reported as 32 in .Net
+            DeviceInfoData.cbSize = IntPtr.Size == 8 ? 32 : 28; // set manually: SizeOf(SP_DEVINFO_DATA) should be 28 (32 in a 64-bit process) but is reported as 32 in .Net
             //  but it might be different for other OS ...
 
             //note about DeviceInfoData.cbSize: http://msdn.microsoft.com/en-us/library/ms791134.aspx

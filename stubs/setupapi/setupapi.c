@@ -5,7 +5,7 @@
  * The present devices are read from the file that the setting SETUPAPI_DEVICES names, a line each:
  * <class name><TAB><friendly name>. The classes are the distinct class names in file order.
  * A class's GUID carries its index; its registry key's default value (the class description) is
- * its name. Handles are small numbers, since DevInfo calls IntPtr.ToInt32() on them.
+ * its name. Handles are small numbers.
  */
 #include <stdint.h>
 #include <stdio.h>
@@ -14,6 +14,7 @@
 
 typedef int BOOL;
 typedef struct { uint32_t data1; uint16_t data2, data3; uint8_t data4[8]; } GUID;
+typedef struct { uint32_t size; GUID class_guid; uint32_t dev_inst; uintptr_t reserved; } SP_DEVINFO_DATA;
 
 #define MAX_ITEMS 256
 #define MAX_TEXT 256
@@ -132,10 +133,11 @@ intptr_t SetupDiGetClassDevsA(const GUID *class_guid_in, uint32_t enumerator, vo
     return INVALID_HANDLE_VALUE;
 }
 
-BOOL SetupDiEnumDeviceInfo(intptr_t handle, uint32_t index, void *device_info_data)
+/* As on Windows, the caller's cbSize must be this process's size of SP_DEVINFO_DATA. */
+BOOL SetupDiEnumDeviceInfo(intptr_t handle, uint32_t index, SP_DEVINFO_DATA *device_info_data)
 {
     int l = list_of(handle), d;
-    if (l < 0)
+    if (l < 0 || device_info_data->size != sizeof(SP_DEVINFO_DATA))
         return 0;
     load();
     for (d = 0; d < device_count; d++)
@@ -193,7 +195,8 @@ uint32_t CM_Enumerate_Classes(uint32_t index, GUID *guid, uint32_t flags)
     return CR_SUCCESS;
 }
 
-/* advapi32.dll: reads the default value of a class key from SetupDiOpenClassRegKeyExA. */
+/* advapi32.dll: reads the default value of a class key from SetupDiOpenClassRegKeyExA, and closes
+   it. */
 
 uint32_t RegQueryValueA(intptr_t key, uint32_t sub_key, char *buffer, uint32_t *size)
 {
@@ -204,4 +207,11 @@ uint32_t RegQueryValueA(intptr_t key, uint32_t sub_key, char *buffer, uint32_t *
     if (!copy_text(class_names[c], buffer, *size, size))
         return ERROR_MORE_DATA;
     return ERROR_SUCCESS;
+}
+
+uint32_t RegCloseKey(intptr_t key)
+{
+    int c = (int)(key - KEY_BASE);
+    load();
+    return c >= 0 && c < class_count ? ERROR_SUCCESS : ERROR_INVALID_HANDLE;
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Threading.Tasks;
 using DevInfo;
 using Xunit;
 
@@ -35,6 +36,12 @@ namespace ObtaTor.Tests
             Assert.Equal(new[] { "Keyboard/Boom (COM5)" }, DeviceInfo.getArduinoports("USB").ToArray());
             Assert.Empty(DeviceInfo.getArduinoports("COM"));
             Assert.Equal(new[] { "HID Monitor" }, DeviceInfo.getUSBphidgets().ToArray());
+
+            // Without their class the helpers end with an empty list.
+            File.WriteAllLines(devices, new[] { "Ports\tCommunications Port (COM1)" });
+            var phidgets = Task.Run(() => DeviceInfo.getUSBphidgets());
+            Assert.True(phidgets.Wait(5000), "getUSBphidgets did not end");
+            Assert.Empty(phidgets.Result);
         }
 
         [Fact]
