@@ -264,6 +264,8 @@ namespace ObtaTor
 
         public void connect()
         {
+            if (_btSok != null)
+                _btSok.Close();
             _btSok = new BluetoothClient();
             _bTServerDevice = _deviceInfo;
             UpdateLogText("Device Name: " + _bTServerDevice.DeviceName);
@@ -281,6 +283,7 @@ namespace ObtaTor
             {
                 UpdateLogText("There is an error while connecting to device");
                 UpdateLogText(ex.Message);
+                button_Connect.Enabled = true;
             }
         }
 
@@ -365,7 +368,7 @@ namespace ObtaTor
                             // While a firmware transfer runs, the reply is handed to the xModem
                             // handler instead of the line parser. Only its first element is
                             // examined.
-                            _rx_buffer_char = System.Text.Encoding.Unicode.GetChars(_packet);
+                            _rx_buffer_char = System.Text.Encoding.ASCII.GetChars(_packet);
                             xModemProcessBT(_rx_buffer_char);
                         }
                         else
@@ -413,12 +416,13 @@ namespace ObtaTor
         private void Disconnect()
         {
             
-            // _btSok is always replaced with a fresh client, so SendMessage's Connected test is
-            // false after a disconnect.
-            if (_btSok.Connected)
+            // Where there is a radio, _btSok is always replaced with a fresh client, so
+            // SendMessage's Connected test is false after a disconnect.
+            if (_btSok != null && _btSok.Connected)
                 _btSok.Close();
 
-            _btSok = new BluetoothClient();
+            if (_btSok != null)
+                _btSok = new BluetoothClient();
 
             if (serial.IsOpen) 
                 serial.Close();
@@ -492,10 +496,11 @@ namespace ObtaTor
                     // datasplit.Length-1 will process everything but our leftover end fragment
                     for (int i = 0; i < datasplit.Length - 1; i++)
                     {
-                        // DataReceived runs on a port thread, so each line goes to the UI thread.
-                        // Unlike the Bluetooth path, empty lines and lines without a leading '$'
-                        // are also passed on.
-                        this.Invoke(new Action<string>(Dispatcher), new object[] { datasplit[i] });
+                        // DataReceived runs on a port thread, so each line goes to the UI thread,
+                        // posted and not waited for: Close on the UI thread waits for this handler.
+                        // A line that fails to parse is dropped alone. Unlike the Bluetooth path,
+                        // empty lines and lines without a leading '$' are also passed on.
+                        this.BeginInvoke(new Action<string>(line => { try { Dispatcher(line); } catch { } }), new object[] { datasplit[i] });
                     }
                     _fragments = datasplit[datasplit.Length - 1]; // handle the last one, will be a fragment
                 }
@@ -601,9 +606,9 @@ namespace ObtaTor
             else if (split[0] == "$SETRIGHT") 
             {
                 double right;
-                // The value is parsed with the current culture and scaled by 1000. "0.125" gives
+                // The value is parsed with the invariant culture and scaled by 1000. "0.125" gives
                 // 125.
-                if (Double.TryParse(split[2], out right))
+                if (Double.TryParse(split[2], NumberStyles.Float, CultureInfo.InvariantCulture, out right))
                 {
                     Steer_DeadBandRight = (int)(right * 1000);
                     textBox_DeadbandRight.Text = Steer_DeadBandRight.ToString();
@@ -612,7 +617,7 @@ namespace ObtaTor
             else if (split[0] == "$SETLEFT") 
             {
                 double left;
-                if (Double.TryParse(split[2], out left))
+                if (Double.TryParse(split[2], NumberStyles.Float, CultureInfo.InvariantCulture, out left))
                 {
                     Steer_DeadBandLeft = (int)(left*1000);
                     textBox_DeadbandLeft.Text = Steer_DeadBandLeft.ToString();
@@ -679,7 +684,7 @@ namespace ObtaTor
                 // Serial writes always append CRLF.
                 serial.Write(msg + "\r\n");
             }
-            else if (_btSok.Connected) 
+            else if (_btSok != null && _btSok.Connected) 
             {
                 if (msg != "")
                 {
@@ -1297,7 +1302,7 @@ namespace ObtaTor
             int missingcount = 0;
 
             // Runs on its own thread until VC_keepAlive is cleared. The keepalive can be cleared
-            // by a failed activation, by a timeout, or by VC_Activate(false) from a
+            // by a failed activation, by a timeout, by Disable, or by VC_Activate(false) from a
             // "$TESTING,ACTIVE,0" reply.
             while (VC_keepAlive)
             {
@@ -1399,6 +1404,8 @@ namespace ObtaTor
         private void VC_Enable(bool enable)
         {
             VC_Activated = false;
+            if (!enable)
+                VC_keepAlive = false;
         }
         private void VC_SetFormObjects(bool enable)
         {

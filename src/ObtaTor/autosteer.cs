@@ -90,6 +90,7 @@ namespace ObtaTor
         {
             InTheHand.Net.Sockets.BluetoothClient cli = new InTheHand.Net.Sockets.BluetoothClient();
             InTheHand.Net.Sockets.BluetoothDeviceInfo[] foo = cli.DiscoverDevicesInRange();
+            cli.Close();
 
             return foo;
         }
@@ -110,9 +111,11 @@ namespace ObtaTor
 
         private void updateDeviceList()
         {
-            // Devices with a null name are left out of the list.
+            // Devices with a null name are left out of the list, and out of _devices, so that a
+            // list index is an index into _devices.
             if (_devices.Length != 0)
             {
+                _devices = Array.FindAll(_devices, d => d.DeviceName != null);
                 foreach (InTheHand.Net.Sockets.BluetoothDeviceInfo d in _devices)
                     if (d.DeviceName != null)
                         items.Add(d.DeviceName);

@@ -35,9 +35,10 @@ namespace InTheHand.Net.Bluetooth
 
     public class BluetoothRadio
     {
+        // False where the setting BLUETOOTH_RADIO is "none", as on a machine without a radio.
         public static bool IsSupported
         {
-            get { return true; }
+            get { return Environment.GetEnvironmentVariable("BLUETOOTH_RADIO") != "none"; }
         }
 
         public static BluetoothRadio PrimaryRadio

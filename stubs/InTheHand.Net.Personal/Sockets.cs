@@ -1,7 +1,8 @@
 // Stand-in for the 32feet.NET 3.x Bluetooth stack (assembly InTheHand.Net.Personal). The devices
 // in range are read from the file that the setting BLUETOOTH_DEVICES names, a line each:
-// <address, 12 hex digits> <TCP port> <PIN> <name>; none without the setting. A connection to a
-// device is a TCP connection to 127.0.0.1 at its port.
+// <address, 12 hex digits> <TCP port> <PIN> <name>, the name left out for a device whose name is
+// unknown; none without the setting. A connection to a device is a TCP connection to 127.0.0.1 at
+// its port.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -39,14 +40,14 @@ namespace InTheHand.Net.Sockets
             foreach (string line in File.ReadAllLines(file))
             {
                 string[] fields = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
-                if (fields.Length < 4)
+                if (fields.Length < 3)
                     continue;
                 devices.Add(new BluetoothDeviceInfo
                 {
                     DeviceAddress = new BluetoothAddress(long.Parse(fields[0], NumberStyles.HexNumber)),
                     Port = int.Parse(fields[1]),
                     Pin = fields[2],
-                    DeviceName = fields[3]
+                    DeviceName = fields.Length > 3 ? fields[3] : null
                 });
             }
             return devices.ToArray();

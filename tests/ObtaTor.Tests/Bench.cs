@@ -106,14 +106,22 @@ namespace ObtaTor.Tests
         }
 
         /// <summary>
-        /// Lists one Bluetooth device at the port, picks Bluetooth and Connect, then Scan and Connect
-        /// in the scan dialog.
+        /// Lists one Bluetooth device at the port, after the lines given, then picks it.
         /// </summary>
-        public void ConnectBluetooth(int port, string pin = "1234")
+        public void ConnectBluetooth(int port, string pin = "1234", string listedBefore = "")
         {
             string devices = Path.Combine(Folder, "bluetooth.txt");
-            File.WriteAllText(devices, string.Format("{0:X12} {1} {2} Steering Controller\n", Interlocked.Increment(ref nextAddress), port, pin));
+            File.WriteAllText(devices, listedBefore + string.Format("{0:X12} {1} {2} Steering Controller\n", Interlocked.Increment(ref nextAddress), port, pin));
             Environment.SetEnvironmentVariable("BLUETOOTH_DEVICES", devices);
+            PickBluetooth();
+        }
+
+        /// <summary>
+        /// Picks Bluetooth and Connect, then Scan and Connect on the first name listed in the scan
+        /// dialog; beforeConnect runs once the scan has listed it.
+        /// </summary>
+        public void PickBluetooth(Action beforeConnect = null)
+        {
             Get<ComboBox>("comboBox_Port").SelectedItem = "Bluetooth";
             bool scanned = false;
             WhileModal(() =>
@@ -128,6 +136,8 @@ namespace ObtaTor.Tests
                 }
                 if (scanbox.Controls["label_Status"].Text != "Select a Device.")
                     return false;
+                if (beforeConnect != null)
+                    beforeConnect();
                 ((ListBox)scanbox.Controls["listBox_Devices"]).SelectedIndex = 0;
                 ((Button)scanbox.Controls["button_Connect"]).PerformClick();
                 return true;

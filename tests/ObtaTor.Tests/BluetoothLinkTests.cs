@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -31,10 +33,11 @@ namespace ObtaTor.Tests
                 Bench.WaitFor(() => bench.Text("button_Connect") == "Connect");
                 Assert.Contains("Bluetooth disconnect S", bench.Log);
 
-                // A second session ends by Disconnect as the first did.
+                // A second session ends by Disconnect as the first did; a device without a name,
+                // left out of the scan's list, is not the one picked.
                 using (var next = new Peer())
                 {
-                    bench.ConnectBluetooth(next.Port);
+                    bench.ConnectBluetooth(next.Port, listedBefore: string.Format("00127E000001 {0} 1234\n", Controller.FreePort()));
                     next.WaitFor("$DEBUGIDREQUEST");
                     bench.Click("button_Connect");
                     Assert.Equal("Connect", bench.Text("button_Connect"));
@@ -43,7 +46,7 @@ namespace ObtaTor.Tests
         }
 
         [Fact]
-        public void RefusedPairingAndAbsentListenerAreReported()
+        public void RefusedPairingAbsentListenerAndDeviceGoneAreReported()
         {
             using (var bench = new Bench())
             {
@@ -58,6 +61,11 @@ namespace ObtaTor.Tests
                 Bench.WaitFor(() => bench.Log.Contains("Connection attempt failed."));
                 Assert.True(bench.Get<Button>("button_Connect").Enabled);
                 Assert.Equal("Connect", bench.Text("button_Connect"));
+
+                // The device, paired now, leaves range between the scan and Connect.
+                bench.PickBluetooth(() => File.WriteAllText(Environment.GetEnvironmentVariable("BLUETOOTH_DEVICES"), ""));
+                Assert.Contains("There is an error while connecting to device", bench.Log);
+                Assert.True(bench.Get<Button>("button_Connect").Enabled);
             }
         }
 

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -68,18 +70,30 @@ namespace ObtaTor.Tests
         [Fact]
         public void DeadbandCalibrationShowsItsStagesAndDeadbands()
         {
-            using (var controller = new Controller())
-            using (var bench = new Bench())
+            // The deadbands arrive with a decimal point, also where the machine's culture writes a
+            // comma: the program's threads, the listener among them, take that culture.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
             {
-                bench.ConnectBluetooth(controller.Port);
-                controller.WaitFor("$DEBUGIDREQUEST");
-                bench.Click("button_DeadbandCalibration");
+                using (var controller = new Controller())
+                using (var bench = new Bench())
+                {
+                    bench.ConnectBluetooth(controller.Port);
+                    controller.WaitFor("$DEBUGIDREQUEST");
+                    bench.Click("button_DeadbandCalibration");
 
-                controller.WaitFor("$DEADBANDCALIBRATE");
-                Bench.WaitFor(() => bench.Text("label_DeadbandStageCounter") == "2 / 3");
-                Bench.WaitFor(() => bench.Text("textBox_DeadbandRight") == "118");
-                Assert.Equal("3 / 3", bench.Text("label_DeadbandStageCounter"));
-                Assert.Equal("125", bench.Text("textBox_DeadbandLeft"));
+                    controller.WaitFor("$DEADBANDCALIBRATE");
+                    Bench.WaitFor(() => bench.Text("label_DeadbandStageCounter") == "2 / 3");
+                    Bench.WaitFor(() => bench.Text("textBox_DeadbandRight") == "118");
+                    Assert.Equal("3 / 3", bench.Text("label_DeadbandStageCounter"));
+                    Assert.Equal("125", bench.Text("textBox_DeadbandLeft"));
+                }
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
     }

@@ -13,10 +13,25 @@ namespace ObtaTor.Tests
         [Fact]
         public void ComPortConnectsSendsRequestsAndDispatchesLinesJoinedAcrossReads()
         {
+            // The serial link serves a machine without a Bluetooth radio too.
+            Environment.SetEnvironmentVariable("BLUETOOTH_RADIO", "none");
+            try
+            {
+                ConnectSendDispatchAndDisconnect();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BLUETOOTH_RADIO", null);
+            }
+        }
+
+        static void ConnectSendDispatchAndDisconnect()
+        {
             using (var controllerSide = new Peer())
             using (PtyLink("COM7", controllerSide.Port))
             using (var bench = new Bench("mbed Serial Port (COM7)"))
             {
+                Assert.Contains("Bluetooth not Supported!", bench.Log);
                 bench.Click("button_Connect");
 
                 Assert.Equal("Disconnect", bench.Text("button_Connect"));
@@ -31,11 +46,19 @@ namespace ObtaTor.Tests
                 Assert.Equal("", version.Text);
                 controllerSide.Send("SION,2.1\n");
                 RaiseDataReceived(serial, 9);
-                Assert.Equal("2.1", version.Text);
+                Bench.WaitFor(() => version.Text == "2.1");
+                // A line that fails to parse loses neither the line after it nor the fragment.
+                controllerSide.Send("$SC,TA,x\n$VERSION,2.2\n$VER");
+                RaiseDataReceived(serial, 26);
+                controllerSide.Send("SION,2.3\n");
+                RaiseDataReceived(serial, 9);
+                Bench.WaitFor(() => version.Text == "2.3");
+                Assert.Contains("$VERSION,2.2", bench.Log);
 
                 bench.Click("button_Connect");
                 Assert.False(serial.IsOpen);
                 Assert.Equal("Connect", bench.Text("button_Connect"));
+                bench.Click("button_DeadbandCalibration");
             }
         }
 

@@ -92,6 +92,13 @@ namespace ObtaTor.Tests
                 Bench.WaitFor(() => !bench.Get<Thread>("vehicleControlThread").IsAlive);
                 Assert.Equal("Enable", bench.Text("VC_btn_Enable"));
                 Assert.False(bench.Get<Button>("VC_btn_Left").Enabled);
+
+                // Disable ends the keepalive while every round is still answered.
+                Bench.Answer(DialogResult.Yes);
+                bench.Click("VC_btn_Enable");
+                Bench.WaitFor(() => bench.Text("VC_btn_Enable") == "Disable");
+                bench.Click("VC_btn_Enable");
+                Bench.WaitFor(() => !bench.Get<Thread>("vehicleControlThread").IsAlive);
             }
         }
 
