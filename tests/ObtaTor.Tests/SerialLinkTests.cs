@@ -58,6 +58,7 @@ namespace ObtaTor.Tests
                 bench.Click("button_Connect");
                 Assert.False(serial.IsOpen);
                 Assert.Equal("Connect", bench.Text("button_Connect"));
+                // Linked by neither, a send goes nowhere.
                 bench.Click("button_DeadbandCalibration");
             }
         }
