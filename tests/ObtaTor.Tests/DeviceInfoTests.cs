@@ -1,7 +1,8 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Text;
-using System.Threading.Tasks;
+using System.Threading;
 using DevInfo;
 using Xunit;
 
@@ -39,9 +40,11 @@ namespace ObtaTor.Tests
 
             // Without their class the helpers end with an empty list.
             File.WriteAllLines(devices, new[] { "Ports\tCommunications Port (COM1)" });
-            var phidgets = Task.Run(() => DeviceInfo.getUSBphidgets());
-            Assert.True(phidgets.Wait(5000), "getUSBphidgets did not end");
-            Assert.Empty(phidgets.Result);
+            ArrayList phidgets = null;
+            var walk = new Thread(() => phidgets = DeviceInfo.getUSBphidgets()) { IsBackground = true };
+            walk.Start();
+            Assert.True(walk.Join(5000), "getUSBphidgets did not end");
+            Assert.Empty(phidgets);
         }
 
         [Fact]
