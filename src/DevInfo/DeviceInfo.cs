@@ -208,7 +208,6 @@ namespace DevInfo
         public static ArrayList getUSBphidgets()
         {
             ArrayList list = new ArrayList();
-            DevInfo.DeviceInfo dev = new DevInfo.DeviceInfo();
             uint i = 0;
             // One builder is reused for every index. It is read only when the result is 0, because
             // after a failure it can still hold the previous name.
@@ -255,7 +254,6 @@ namespace DevInfo
         public static ArrayList getArduinoports(string stype)
         {
             ArrayList list = new ArrayList();
-            DevInfo.DeviceInfo dev = new DevInfo.DeviceInfo();
             uint i = 0;
             System.Text.StringBuilder ClassName = new System.Text.StringBuilder("");
             int ret = 0;
@@ -303,7 +301,6 @@ namespace DevInfo
         public static ArrayList getserialports(string stype)
         {
             ArrayList list = new ArrayList();
-            DevInfo.DeviceInfo dev = new DevInfo.DeviceInfo();
             uint i = 0;
             System.Text.StringBuilder ClassName = new System.Text.StringBuilder("");
             int ret = 0;
@@ -348,7 +345,7 @@ namespace DevInfo
 				System.Text.StringBuilder ClassDescription, ref Boolean DevicePresent)
         {
 
-            Guid xGUIDNull = Guid.Empty;
+            Guid ClassGuid = Guid.Empty;
             IntPtr hDevClasses;
             uint ret;
             System.Text.StringBuilder ClassDesc = new System.Text.StringBuilder("");
@@ -358,7 +355,7 @@ namespace DevInfo
 
             //Returns all installed device classes
             ret = CM_Enumerate_Classes(ClassIndex,
-					ref xGUIDNull,0);
+					ref ClassGuid,0);
 
             // Reset before any early return, so a -1, -2 or -3 result never carries the previous
             // class name.
@@ -378,7 +375,7 @@ namespace DevInfo
             ClassDesc.Capacity = 0;
             // With size 0 this call only reports the needed length in nameSz, including the
             // terminator.
-            success = SetupDiClassNameFromGuidA(ref xGUIDNull,
+            success = SetupDiClassNameFromGuidA(ref ClassGuid,
                     ClassDesc, nameSz,
 					ref nameSz);
 
@@ -387,14 +384,14 @@ namespace DevInfo
 
                 // The second call passes exactly the reported length.
                 ClassDesc.Capacity = (int) nameSz; //Give more capacity
-                success = SetupDiClassNameFromGuidA(ref xGUIDNull,
+                success = SetupDiClassNameFromGuidA(ref ClassGuid,
                         ClassDesc, nameSz,
                         ref nameSz);
             }
 
 
             // This list only decides DevicePresent. Nothing is read from it.
-            hDevClasses = SetupDiGetClassDevsA(ref xGUIDNull, 0,
+            hDevClasses = SetupDiGetClassDevsA(ref ClassGuid, 0,
 				IntPtr.Zero, DIGCF_PRESENT);
 
             //Get Registry path
@@ -406,11 +403,11 @@ namespace DevInfo
             }
 
 
-            IntPtr m_Registerinfo = SetupDiOpenClassRegKeyExA(ref xGUIDNull,
+            IntPtr hKeyClass = SetupDiOpenClassRegKeyExA(ref ClassGuid,
                 MAXIMUM_ALLOWED,
                 DIOCR_INSTALLER, IntPtr.Zero, 0);
 
-            if (m_Registerinfo == INVALID_HANDLE)  {
+            if (hKeyClass == INVALID_HANDLE)  {
 
                 SetupDiDestroyDeviceInfoList(hDevClasses);
                 DevicePresent = false;
@@ -420,16 +417,15 @@ namespace DevInfo
 
 
             // Get class description
-            uint pcbData = 1000;
-            System.Text.StringBuilder HardwareDescription = new System.Text.StringBuilder("");
+            uint pcbData = MAX_DEV_LEN;
             // Kept at 1000 to match pcbData, which RegQueryValueA treats as the buffer size.
             ClassDescription.Capacity = MAX_DEV_LEN;
-            uint res = RegQueryValueA(m_Registerinfo, SPDRP_DEVICEDESC,
+            uint res = RegQueryValueA(hKeyClass, SPDRP_DEVICEDESC,
                 ClassDescription, ref pcbData);
 
             if (res != CR_SUCCESS) ClassDescription.Length = 0; //
             // the buffer contains something returned in SPDRP_DEVICEDESC
-            RegCloseKey(m_Registerinfo);
+            RegCloseKey(hKeyClass);
 
             SetupDiDestroyDeviceInfoList(hDevClasses);
             ClassName = ClassDesc;
@@ -452,7 +448,6 @@ namespace DevInfo
             //returned list and DeviceName returned
 
             uint nRequiredSize = 0;
-            Guid ClassGuid = Guid.Empty;
             Guid[] InterfaceClassGuid = new Guid[1] ;//DEVINTERF_GUID;
 
             IntPtr hDevInfo;
