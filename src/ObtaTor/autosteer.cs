@@ -80,8 +80,8 @@ namespace ObtaTor
 
             // DiscoverDevicesInRange blocks, so it runs off the UI thread. The thread is not a
             // background thread, so it keeps the process alive until the scan finishes.
-            Thread T1 = new Thread(threadScan);
-            T1.Start();
+            Thread scanThread = new Thread(threadScan);
+            scanThread.Start();
 
         }
         #region // Scanning for devices.
@@ -89,10 +89,10 @@ namespace ObtaTor
         public static InTheHand.Net.Sockets.BluetoothDeviceInfo[] Scan()
         {
             InTheHand.Net.Sockets.BluetoothClient cli = new InTheHand.Net.Sockets.BluetoothClient();
-            InTheHand.Net.Sockets.BluetoothDeviceInfo[] foo = cli.DiscoverDevicesInRange();
+            InTheHand.Net.Sockets.BluetoothDeviceInfo[] devices = cli.DiscoverDevicesInRange();
             cli.Close();
 
-            return foo;
+            return devices;
         }
         
         /// <summary>
