@@ -35,8 +35,7 @@ namespace ObtaTor
             int sum = 0;
             foreach (byte b in data)
             {
-                char c = (char)b;
-                sum += c;
+                sum += b;
             }
             // Only the low byte of the sum is kept, e.g. a sum of 300 gives 44.
             checksum = (byte)(sum % 256);
@@ -44,15 +43,14 @@ namespace ObtaTor
 
         public byte[] GetPacket()
         {
-            var Packet = new System.Collections.Generic.List<byte>();
+            var frame = new List<byte>();
             // Order is start marker, number, inverse, data, checksum.
-            Packet.Add(SOH);
-            Packet.Add(PacketNumber);
-            Packet.Add(PacketInverse);
-            Packet.AddRange(data);
-            Packet.Add(checksum);
-            byte[] message = Packet.ToArray();
-            return message;
+            frame.Add(SOH);
+            frame.Add(PacketNumber);
+            frame.Add(PacketInverse);
+            frame.AddRange(data);
+            frame.Add(checksum);
+            return frame.ToArray();
         }
     }
 }
