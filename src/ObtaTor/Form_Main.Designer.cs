@@ -86,7 +86,7 @@ namespace ObtaTor
             this.comboBox_SV_MachineType = new System.Windows.Forms.ComboBox();
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
-            this.pB_SV_TrandducerBar = new System.Windows.Forms.ProgressBar();
+            this.pB_SV_TransducerBar = new System.Windows.Forms.ProgressBar();
             this.label2 = new System.Windows.Forms.Label();
             this.btn_SV_SetTransducer = new System.Windows.Forms.Button();
             this.btn_SV_SendValues = new System.Windows.Forms.Button();
@@ -699,7 +699,7 @@ namespace ObtaTor
             this.tabPage1.Controls.Add(this.comboBox_SV_MachineType);
             this.tabPage1.Controls.Add(this.label4);
             this.tabPage1.Controls.Add(this.label3);
-            this.tabPage1.Controls.Add(this.pB_SV_TrandducerBar);
+            this.tabPage1.Controls.Add(this.pB_SV_TransducerBar);
             this.tabPage1.Controls.Add(this.label2);
             this.tabPage1.Controls.Add(this.btn_SV_SetTransducer);
             this.tabPage1.Controls.Add(this.btn_SV_SendValues);
@@ -903,14 +903,14 @@ namespace ObtaTor
             this.label3.TabIndex = 33;
             this.label3.Text = "Transducer";
             // 
-            // pB_SV_TrandducerBar
+            // pB_SV_TransducerBar
             // 
-            this.pB_SV_TrandducerBar.Location = new System.Drawing.Point(274, 133);
-            this.pB_SV_TrandducerBar.Margin = new System.Windows.Forms.Padding(2);
-            this.pB_SV_TrandducerBar.Maximum = 60000;
-            this.pB_SV_TrandducerBar.Name = "pB_SV_TrandducerBar";
-            this.pB_SV_TrandducerBar.Size = new System.Drawing.Size(208, 27);
-            this.pB_SV_TrandducerBar.TabIndex = 32;
+            this.pB_SV_TransducerBar.Location = new System.Drawing.Point(274, 133);
+            this.pB_SV_TransducerBar.Margin = new System.Windows.Forms.Padding(2);
+            this.pB_SV_TransducerBar.Maximum = 60000;
+            this.pB_SV_TransducerBar.Name = "pB_SV_TransducerBar";
+            this.pB_SV_TransducerBar.Size = new System.Drawing.Size(208, 27);
+            this.pB_SV_TransducerBar.TabIndex = 32;
             // 
             // label2
             // 
@@ -1135,7 +1135,7 @@ namespace ObtaTor
         private System.Windows.Forms.ComboBox comboBox_SV_MachineType;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.ProgressBar pB_SV_TrandducerBar;
+        private System.Windows.Forms.ProgressBar pB_SV_TransducerBar;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Button btn_SV_SetTransducer;
         private System.Windows.Forms.Button btn_SV_SendValues;

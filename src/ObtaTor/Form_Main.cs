@@ -27,8 +27,7 @@ namespace ObtaTor
         private string _fragment;
         private Thread ListeningThread;
         private Thread PairingThread;
-        // serial fragment
-        private string _fragments;
+        private string _serialFragment;
 
         List<Packet> packet_list = new List<Packet>();
         Packet currentPacket;
@@ -115,8 +114,7 @@ namespace ObtaTor
         {
             // PORT NAMES
             comboBox_Port.Items.Clear();
-            ArrayList portnames = new ArrayList();
-            portnames = DevInfo.DeviceInfo.getserialports("mbed");
+            ArrayList portnames = DevInfo.DeviceInfo.getserialports("mbed");
             
 
             for (int i = 0; i < portnames.Count; i++)
@@ -217,7 +215,6 @@ namespace ObtaTor
                 if (_deviceInfo.Authenticated)
                 {
                     UpdateLogText(_deviceInfo.DeviceName + " was selected. attempting connect");
-                    long hostAdd = _deviceInfo.DeviceAddress.ToInt64();
                     connect();
                 }
                 else
@@ -245,7 +242,6 @@ namespace ObtaTor
             // thread through Invoke.
             bool success = BluetoothSecurity.PairRequest(_deviceInfo.DeviceAddress, "1234");
             this.Invoke(new Action<bool>(PairCallBack), new object[] { success });
-            return;
         }
 
         private void PairCallBack(bool success)
@@ -343,7 +339,6 @@ namespace ObtaTor
             if (obj is BluetoothClient)
             {
                 BluetoothClient _cli = obj as BluetoothClient;
-                byte[] _rx_buffer = new byte[512];
                 char[] _rx_buffer_char = new char[1024];
                 int bytes=0;
 
@@ -489,7 +484,7 @@ namespace ObtaTor
                 {
                     // A line can arrive split across several DataReceived events. The tail saved
                     // last time is put back in front before splitting.
-                    retrievedMsg = _fragments + retrievedMsg; //put fragment back on front
+                    retrievedMsg = _serialFragment + retrievedMsg; //put fragment back on front
                     // Every element except the last was ended by '\n' and is complete. For "A\nB"
                     // the call dispatches "A" and keeps "B". For "A\n" it keeps the empty string.
                     string[] datasplit = retrievedMsg.Split('\n'); // split at the newline char which deliminates lines
@@ -502,7 +497,7 @@ namespace ObtaTor
                         // empty lines and lines without a leading '$' are also passed on.
                         this.BeginInvoke(new Action<string>(line => { try { Dispatcher(line); } catch { } }), new object[] { datasplit[i] });
                     }
-                    _fragments = datasplit[datasplit.Length - 1]; // handle the last one, will be a fragment
+                    _serialFragment = datasplit[datasplit.Length - 1]; // handle the last one, will be a fragment
                 }
             }
             catch { }
@@ -881,7 +876,7 @@ namespace ObtaTor
             else if (split[1] == "TRANS")
             {
                 Int32 transducer = Convert.ToInt32(split[2]);
-                Proces_TransducerValue(transducer);
+                Process_TransducerValue(transducer);
             }
 
             // put some delay so it wont over do the call for calibration request. JUST IN CASE.
@@ -896,7 +891,7 @@ namespace ObtaTor
             }
         }
 
-        private void Proces_TransducerValue(Int32 transducer)
+        private void Process_TransducerValue(Int32 transducer)
         {
             Steer_TransducerCurrent = transducer;
             tB_SV_TransducerValue.Text = Steer_TransducerCurrent.ToString();
@@ -943,11 +938,11 @@ namespace ObtaTor
             // Shown as the change from the resting value. It is clamped to the bar's limits in
             // both directions, because a reading below rest would be negative.
             barvalue = Steer_TransducerCurrent - Steer_TransducerResting;
-            if (barvalue > pB_SV_TrandducerBar.Maximum)
-                barvalue = pB_SV_TrandducerBar.Maximum;
-            if (barvalue < pB_SV_TrandducerBar.Minimum)
-                barvalue = pB_SV_TrandducerBar.Minimum;
-            pB_SV_TrandducerBar.Value = barvalue;
+            if (barvalue > pB_SV_TransducerBar.Maximum)
+                barvalue = pB_SV_TransducerBar.Maximum;
+            if (barvalue < pB_SV_TransducerBar.Minimum)
+                barvalue = pB_SV_TransducerBar.Minimum;
+            pB_SV_TransducerBar.Value = barvalue;
         }
 
         private void btn_SV_SetLeft_Click(object sender, EventArgs e)
@@ -1089,7 +1084,7 @@ namespace ObtaTor
         {
             NetworkStream _ns = _btSok.GetStream();
             xModemInit();
-            _ns.WriteByte(Convert.ToByte(0x03));
+            _ns.WriteByte(0x03);
         }
 
         /// <summary>
@@ -1121,7 +1116,7 @@ namespace ObtaTor
             UpdateLogText("BTUpdater: Starting...");
             // groupBox2 holds Connect and logging, so the link cannot be closed from the form
             // mid-transfer.
-            tabControl1.Enabled = groupBox2.Enabled = false; ;
+            tabControl1.Enabled = groupBox2.Enabled = false;
           
             btn_BTUpdater_Send.Enabled = false;
 

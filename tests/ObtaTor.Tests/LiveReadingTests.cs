@@ -34,7 +34,7 @@ namespace ObtaTor.Tests
                 bench.ConnectBluetooth(device.Port);
                 var left = bench.Get<ProgressBar>("pB_SV_LeftBar");
                 var right = bench.Get<ProgressBar>("pB_SV_RightBar");
-                var transducer = bench.Get<ProgressBar>("pB_SV_TrandducerBar");
+                var transducer = bench.Get<ProgressBar>("pB_SV_TransducerBar");
 
                 device.Send("$CALIB,1000,5000,200\n$SC,TA,2000\n$SC,TRANS,700\n");
                 Bench.WaitFor(() => bench.Text("tB_SV_TransducerValue") == "700");
