@@ -413,11 +413,13 @@ namespace ObtaTor
             
             // Where there is a radio, _btSok is always replaced with a fresh client, so
             // SendMessage's Connected test is false after a disconnect.
-            if (_btSok != null && _btSok.Connected)
-                _btSok.Close();
-
             if (_btSok != null)
+            {
+                if (_btSok.Connected)
+                    _btSok.Close();
+
                 _btSok = new BluetoothClient();
+            }
 
             if (serial.IsOpen) 
                 serial.Close();

@@ -117,8 +117,7 @@ namespace ObtaTor
             {
                 _devices = Array.FindAll(_devices, d => d.DeviceName != null);
                 foreach (InTheHand.Net.Sockets.BluetoothDeviceInfo d in _devices)
-                    if (d.DeviceName != null)
-                        items.Add(d.DeviceName);
+                    items.Add(d.DeviceName);
 
                 // Rebinding after startScan set DataSource to null is what makes the ListBox show
                 // the refilled list.
